@@ -41,8 +41,8 @@ public class LevelManagerScript : MonoBehaviour
         ShieldPowerFill.fillAmount = (CarSpecsScript.c_Health) / 10;
         GunPowerFill.fillAmount = (CarSpecsScript.c_GunPower) / 10;
 
-        Cars[SelectNumber].SetActive(true);
         Cars[DeactiveNumber].SetActive(false);
+        Cars[SelectNumber].SetActive(true);
 
         // Shows the car's required score only while it is above the saved high score.
         if (HighScore < CarSpecsScript.Score)
