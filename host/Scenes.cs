@@ -88,7 +88,9 @@ public static class Scenes
         Touch["Right"] = (buttons.RightButtonDown, buttons.RightButtonUp);
         Button("Left", controller);
         Button("Right", controller);
-        var fire = Add<FireButtonScript>(Button("Fire", controller).gameObject);
+        var fireButton = Button("Fire", controller);
+        var fire = Add<FireButtonScript>(fireButton.gameObject);
+        fireButton.onClick.AddListener(fire.MissileFire);
         Set(buttons, "EmergencyButton", Button("Siren", controller, buttons.EmergencyButtonClick).gameObject);
         var panel = Add<ForcePanelScript>(Obj("ForcePanel"));
         panel.gameObject.AddComponent<Animator>();
