@@ -83,7 +83,7 @@ namespace UnityEngine
             return true;
         }
 
-        internal static IEnumerable<GameObject> Active() => objects.Where(g => g.activeInHierarchy).ToList();
+        internal static List<GameObject> Active() => objects.Where(g => g.activeInHierarchy).ToList();
 
         internal static IEnumerable<FieldInfo> Fields(Type type)
         {
@@ -128,7 +128,7 @@ namespace UnityEngine
 
         static void Physics()
         {
-            var live = Active().ToList();
+            var live = Active();
             foreach (var body in live.Select(g => g.GetComponent<Rigidbody2D>()).Where(r => r != null))
                 body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
             var boxes = live.SelectMany(g => g.components.OfType<BoxCollider2D>()).ToList();
