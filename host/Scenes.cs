@@ -186,8 +186,8 @@ public static class Scenes
         energyPickup.AddComponent<EnergyScript>();
         Set(creater, "CarCreateTime", 1f, "CoinCreateTime", 2f, "EnergyCreateTime", 3f, "TruckCreateTime", 8f,
             "Obstacles", obstacles, "Lines", lanes, "Truck", truck, "Coin", coin, "Energy", energyPickup);
-        foreach (var prefab in new[] { explosion, shield, missile, truck, coin, energyPickup }.Concat(balls).Concat(players).Concat(obstacles))
-            Engine.Prefab(prefab);
+        prefabs.ForEach(Engine.Prefab);
+        prefabs.Clear();
     }
 
     static GameObject Obj(string name, GameObject parent = null, float x = 0, float y = 0, string tag = "Untagged")
@@ -213,9 +213,13 @@ public static class Scenes
         return g;
     }
 
+    /// <summary>Prefab roots, taken out of the scene once their trees are built.</summary>
+    static readonly List<GameObject> prefabs = new List<GameObject>();
+
     static GameObject Prefab(string name, string tag = "Untagged", float width = 0, float height = 0, bool trigger = false)
     {
         var g = Art(Obj(name, null, 0, 0, tag));
+        prefabs.Add(g);
         if (width > 0)
             Box(g, width, height, trigger);
         return g;
