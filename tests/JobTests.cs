@@ -241,11 +241,9 @@ public class RoadTests
     public void TheInterstitialShowsOnEverySecondCrash()
     {
         Road();
-        Put("Obstacles", 4, index: 8);
-        Assert.DoesNotContain("ad:", Printed("wait 0.2"));
+        Assert.DoesNotContain("ad:", Crash());
         Do("click PlayAgain", "click Select");
-        Put("Obstacles", 4, index: 8);
-        Assert.Contains("ad: interstitial shown", Printed("wait 0.2"));
+        Assert.Contains("ad: interstitial shown", Crash());
     }
 
     [Fact]

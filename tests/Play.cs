@@ -65,10 +65,10 @@ static class Play
         return UnityEngine.Object.Instantiate(original, new Vector3(Player.transform.position.x + dx, y, 0), Quaternion.identity);
     }
 
-    /// <summary>Drives into a trap that stands in the player's lane.</summary>
-    public static void Crash()
+    /// <summary>Drives into a trap that stands in the player's lane; returns what that printed.</summary>
+    public static string Crash()
     {
         Put("Obstacles", 4, index: 8);
-        Do("wait 0.2");
+        return Printed("wait 0.2");
     }
 }
