@@ -66,6 +66,7 @@ public class EmergencyScript : MonoBehaviour
     void TimeOver()
     {
         Emergency = false;
+        TimeStart = false;
         EmergencyControllScript.S_Time = c_Emergency.SirenTime;
         EmergencyControllScript.R_Time = 0;
     }

@@ -258,8 +258,13 @@ public class RoadTests
         Do("wait 4.1");
         Assert.Null(Find("EmergencyBar"));
         Assert.DoesNotContain("Siren", Printed("click Siren"));
+        Find("CreaterManager").GetComponent<CreaterManagerScript>().StopCreate();
+        GameObject.FindGameObjectsWithTag("Car").ToList().ForEach(Object.Destroy);
         Do("wait 10");
-        Assert.Contains("sound: Siren", Printed("click Siren"));
+        Assert.Contains("sound: Siren", Printed("click Siren", "wait 1"));
+        // A crash ends the second siren part-used, and the siren is not refilled without a reload.
+        Crash();
+        Assert.InRange(EmergencyControllScript.S_Time, 3.5f, 4.5f);
     }
 
     [Fact]
