@@ -64,14 +64,29 @@ public class GameAdsScript : MonoBehaviour
         {
             VideoAd.Show();
         }
-        // Handlers are added on every call, so repeated presses subscribe them again and each then
-        // fires once per subscription.
+        // The video ad is shared, so handlers are removed before they are added, and again on destroy:
+        // each fires once, and only for this script.
+        RemoveAdHandlers();
         VideoAd.OnAdCompleted += AdComplited;
         VideoAd.OnAdStarted += AdStarted;
         VideoAd.OnAdFailedToLoad += AdLoadFail;
         VideoAd.OnAdLeavingApplication += AdLoadFail;
         VideoAd.OnAdClosed += AdClosed;
 
+    }
+
+    private void OnDestroy()
+    {
+        RemoveAdHandlers();
+    }
+
+    void RemoveAdHandlers()
+    {
+        VideoAd.OnAdCompleted -= AdComplited;
+        VideoAd.OnAdStarted -= AdStarted;
+        VideoAd.OnAdFailedToLoad -= AdLoadFail;
+        VideoAd.OnAdLeavingApplication -= AdLoadFail;
+        VideoAd.OnAdClosed -= AdClosed;
     }
 
     void AdClosed(object sender, System.EventArgs args)

@@ -1,6 +1,7 @@
 // Stand-in for the Unity player loop. It keeps the scene's objects in creation order and runs one
 // frame per Step: Start, FixedUpdate, 2D box physics, Update, invokes and coroutines, camera
-// visibility, then the end-of-frame destroys and scene load. The host sets Build, the scene builders.
+// visibility, then the end-of-frame destroys (with OnDestroy) and scene load. The host sets Build,
+// the scene builders.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -67,11 +68,11 @@ namespace UnityEngine
                 }
             }
             Visibility();
-            destroyed.ToList().ForEach(Remove);
+            destroyed.ToList().ForEach(Destroy);
             destroyed.Clear();
             if (load < 0)
                 return false;
-            objects.Where(g => g.transform.parent == null && !g.kept).ToList().ForEach(Remove);
+            objects.Where(g => g.transform.parent == null && !g.kept).ToList().ForEach(Destroy);
             touching.Clear();
             int first = objects.Count, scene = load;
             load = -1;
@@ -183,6 +184,14 @@ namespace UnityEngine
                         SendAll(g, seen ? "OnBecameVisible" : "OnBecameInvisible");
                     }
                 }
+        }
+
+        /// <summary>Sends OnDestroy through a scene object's tree, then takes it out.</summary>
+        static void Destroy(GameObject g)
+        {
+            if (g.inScene)
+                Tree(g).ToList().ForEach(t => SendAll(t, "OnDestroy"));
+            Remove(g);
         }
 
         static void Remove(GameObject g)
