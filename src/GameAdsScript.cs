@@ -64,8 +64,8 @@ public class GameAdsScript : MonoBehaviour
         {
             VideoAd.Show();
         }
-        // The video ad is shared, so handlers are removed before they are added, and again on destroy:
-        // each fires once, and only for this script.
+        // The video ad is shared, so handlers are removed before they are added, and again on
+        // destroy: each fires once, and only for this script.
         RemoveAdHandlers();
         VideoAd.OnAdCompleted += AdComplited;
         VideoAd.OnAdStarted += AdStarted;
