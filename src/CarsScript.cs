@@ -33,8 +33,7 @@ public class CarsScript : MonoBehaviour
         // The Player's EmergencyScript is looked up only when vehicle 9 or 10 is selected.
         if (LevelManagerScript.SelectNumber == 10 || LevelManagerScript.SelectNumber == 9)
         {
-            bool emergency = GameObject.FindGameObjectWithTag("Player").GetComponent<EmergencyScript>().Emergency;
-            if (emergency)
+            if (GameObject.FindGameObjectWithTag("Player").GetComponent<EmergencyScript>().Emergency)
             {
 
                 // During a siren, cars with y from -8.92 to -1.74 drift up and cars from -16.21 to
