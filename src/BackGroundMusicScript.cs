@@ -21,6 +21,6 @@ public class BackGroundMusicScript : MonoBehaviour
 
     private void Update()
     {
-        GetComponent<AudioSource>().mute = SoundOnOffScript.Sound;
+        GetComponent<AudioSource>().mute = SoundOnOffScript.Mute;
     }
 }

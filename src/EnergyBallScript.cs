@@ -17,8 +17,7 @@ public class EnergyBallScript : MonoBehaviour
     }
     private void Update()
     {
-        // A true Sound setting mutes this source.
-        Source.mute = SoundOnOffScript.Sound;
+        Source.mute = SoundOnOffScript.Mute;
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {

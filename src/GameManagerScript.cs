@@ -45,7 +45,7 @@ public class GameManagerScript : MonoBehaviour
     {
         ScoreText.text = Convert.ToInt32(Score).ToString();
         TimerText.text = Convert.ToInt32(Timer).ToString();
-        GameEffects.mute = SoundOnOffScript.Sound;
+        GameEffects.mute = SoundOnOffScript.Mute;
        ScoreFunction();
         TimerFunc();
     }

@@ -5,9 +5,10 @@ public class SoundOnOffScript : MonoBehaviour
 {
     Button OnOffButton;
     /// <summary>
-    /// True means muted. Trucks copy it into AudioSource.mute, and the button shows the Off sprite.
+    /// Copied into AudioSource.mute by the music, game effects, balls and trucks; the button shows
+    /// the Off sprite while it is true.
     /// </summary>
-    public static bool Sound;
+    public static bool Mute;
 
     public Sprite On;
     public Sprite Off;
@@ -20,7 +21,7 @@ public class SoundOnOffScript : MonoBehaviour
 
     private void Update()
     {
-        if(Sound == true)
+        if(Mute == true)
         {
             OnOffButton.image.sprite = Off;
         }
@@ -34,6 +35,6 @@ public class SoundOnOffScript : MonoBehaviour
     {
 
         // Static, so the choice survives scene loads but is not saved.
-        Sound = !Sound;
+        Mute = !Mute;
     }
 }

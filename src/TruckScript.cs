@@ -21,7 +21,7 @@ public class TruckScript : MonoBehaviour
     {
         transform.Translate(Speed * Time.deltaTime, 0, 0);
         // Reread every physics step so the sound toggle also reaches trucks already on the road.
-        TruckSource.mute = SoundOnOffScript.Sound;
+        TruckSource.mute = SoundOnOffScript.Mute;
     }
 
     void OnBecameVisible()
