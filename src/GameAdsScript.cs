@@ -12,7 +12,7 @@ using UnityEngine.UI;
 public class GameAdsScript : MonoBehaviour
 {
     RewardBasedVideoAd VideoAd;
-    AdRequest TakeAds;
+    AdRequest VideoRequest;
     public Button ContinueButton;
     public static BannerView bannerAd;
     bool BannerIsLoad;
@@ -30,7 +30,7 @@ public class GameAdsScript : MonoBehaviour
             AdRequest request = new AdRequest.Builder().Build();
             bannerAd.LoadAd(request);
         }
-        AddFoundFunc();
+        AddVideoAd();
         AddIntAd();
     }
     private void Update()
@@ -52,11 +52,11 @@ public class GameAdsScript : MonoBehaviour
         AdRequest request = new AdRequest.Builder().Build();
         intAd.LoadAd(request);
     }
-    void AddFoundFunc()
+    void AddVideoAd()
     {
         VideoAd = RewardBasedVideoAd.Instance;
-        TakeAds = new AdRequest.Builder().Build();
-        VideoAd.LoadAd(TakeAds, "YOUR_REWARDED_AD_UNIT_ID");
+        VideoRequest = new AdRequest.Builder().Build();
+        VideoAd.LoadAd(VideoRequest, "YOUR_REWARDED_AD_UNIT_ID");
     }
     public void StartAd()
     {
