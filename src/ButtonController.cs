@@ -18,7 +18,7 @@ public class ButtonController : MonoBehaviour
         Effects = GameObject.Find("EffectManager").GetComponent<EffectManagerScript>();
         EmergencyControll = GameObject.Find("Canvas").GetComponent<EmergencyControllScript>();
 
-        // Only levels 9 and 10 show the siren button and fetch EmergencyScript; on other levels
+        // Only cars 9 and 10 show the siren button and fetch EmergencyScript; with other cars
         // Emergency stays null.
         if (LevelManagerScript.SelectNumber == 10 || LevelManagerScript.SelectNumber == 9)
         {
